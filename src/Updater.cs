@@ -1,0 +1,56 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace DriverUpdater
+{
+    public class Updater
+    {
+        private const string ChromeDriverVersionUrl = "https://pastebin.com/raw/QRkWF6Nu";
+        private const string DriverVersionUrl = "https://pastebin.com/raw/4Nma62hQ";
+        private const string VersionUrl = "https://pastebin.com/raw/Bp9WaxPq";
+
+        public async Task<string> GetLatestChromeDriverVersion()
+        {
+            return await FetchDataFromUrl(ChromeDriverVersionUrl);
+        }
+
+        public async Task<string> DownloadDriverVersion()
+        {
+            return await FetchDataFromUrl(DriverVersionUrl);
+        }
+
+        /// <summary>
+        /// Blocks the caller until the download finishes; unlike the async methods, a failed
+        /// request surfaces as a WebException.
+        /// </summary>
+        public string GetVersion()
+        {
+            using (var w = new WebClient())
+            {
+                return w.DownloadString(VersionUrl).Trim();
+            }
+        }
+
+        private async Task<string> FetchDataFromUrl(string url)
+        {
+            using (var client = new HttpClient())
+            {
+                var response = await client.GetAsync(url);
+                if (response.IsSuccessStatusCode)
+                {
+                    // Trimming drops trailing newlines or spaces from the plain-text page, so
+                    // values compare cleanly.
+                    return (await response.Content.ReadAsStringAsync()).Trim();
+                }
+                else
+                {
+                    // Any non-success status ends here with an exception, so callers never receive
+                    // an error page as a version string.
+                    throw new HttpRequestException($"Error fetching data from {url}: {response.ReasonPhrase}");
+                }
+            }
+        }
+    }
+}
