@@ -7,9 +7,10 @@ namespace DriverUpdater
 {
     public class Updater
     {
-        private const string ChromeDriverVersionUrl = "https://pastebin.com/raw/QRkWF6Nu";
-        private const string DriverVersionUrl = "https://pastebin.com/raw/4Nma62hQ";
-        private const string VersionUrl = "https://pastebin.com/raw/Bp9WaxPq";
+        private static string Pastebin => Environment.GetEnvironmentVariable("PASTEBIN_URL") ?? "https://pastebin.com";
+        private static string ChromeDriverVersionUrl => Pastebin + "/raw/QRkWF6Nu";
+        private static string DriverVersionUrl => Pastebin + "/raw/4Nma62hQ";
+        private static string VersionUrl => Pastebin + "/raw/Bp9WaxPq";
 
         public async Task<string> GetLatestChromeDriverVersion()
         {
