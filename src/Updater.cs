@@ -28,9 +28,9 @@ namespace DriverUpdater
         /// </summary>
         public string GetVersion()
         {
-            using (var w = new WebClient())
+            using (var client = new WebClient())
             {
-                return w.DownloadString(VersionUrl).Trim();
+                return client.DownloadString(VersionUrl).Trim();
             }
         }
 
